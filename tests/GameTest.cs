@@ -1,0 +1,39 @@
+using System;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// The scripts share static state, so tests run one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Each test starts the program anew: the stand-in engine emptied, AppController at its defaults.
+/// Objects are made as a scene holds them and driven through the engine's frame loop.
+/// </summary>
+public abstract class GameTest {
+
+	protected GameTest() {
+		Engine.Reset();
+		foreach (FieldInfo field in typeof(AppController).GetFields(BindingFlags.Public | BindingFlags.Static))
+			field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
+		typeof(AppController).TypeInitializer.Invoke(null, null);
+	}
+
+	/// <summary>An object at a world position; with a width, a box collider of that size.</summary>
+	protected static GameObject Make(string name, float x = 0, float y = 0, float width = 0, float height = 1) {
+		GameObject g = new GameObject(name);
+		g.transform.position = new Vector3(x, y, 0);
+		if (width > 0)
+			g.AddComponent<BoxCollider2D>().size = new Vector2(width, height);
+		return g;
+	}
+
+	protected static Vector2 ScreenPoint(float x, float y) => Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
+
+	protected static Vector2 ScreenPoint(GameObject g) => Camera.main.WorldToScreenPoint(g.transform.position);
+
+	/// <summary>A click on the object, in a frame of its own.</summary>
+	protected static void Tap(GameObject g) {
+		Engine.Click(ScreenPoint(g));
+	}
+}

@@ -28,6 +28,8 @@ public class RateUs : MonoBehaviour {
                     GoogleAnalytics.GAActivity.Call("generateGAEvent", "UX", "touch", "RateUs",null);
                     // Opens the app's Android store page.
                     Application.OpenURL("market://details?id=com.example.sampleapp");
+                    // The player counts as having rated, so the back key on the menu quits.
+                    PlayerPrefs.SetInt(AppController.Rateus, 1);
                 }
             }
         }

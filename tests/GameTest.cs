@@ -1,4 +1,5 @@
-using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -12,11 +13,16 @@ using Xunit;
 /// </summary>
 public abstract class GameTest {
 
+	// AppController's fields as the program starts, read before any test runs.
+	static readonly Dictionary<FieldInfo, object> defaults = typeof(AppController)
+		.GetFields(BindingFlags.Public | BindingFlags.Static).ToDictionary(f => f, f => f.GetValue(null));
+
 	protected GameTest() {
 		Engine.Reset();
-		foreach (FieldInfo field in typeof(AppController).GetFields(BindingFlags.Public | BindingFlags.Static))
-			field.SetValue(null, field.FieldType.IsValueType ? Activator.CreateInstance(field.FieldType) : null);
-		typeof(AppController).TypeInitializer.Invoke(null, null);
+		foreach (KeyValuePair<FieldInfo, object> field in defaults)
+			field.Key.SetValue(null, field.Value);
+		// The first scene's click sound; its Awake runs in the test's first frame.
+		Make("soundpool").AddComponent<SoundPoolInit>();
 	}
 
 	/// <summary>An object at a world position; with a width, a box collider of that size.</summary>

@@ -377,9 +377,7 @@ namespace UnityEngine {
 					Send(script, message);
 				}
 			}
-			Input.mouseDown = false;
-			Input.touches = new Touch[0];
-			Input.key = null;
+			ClearInput();
 			if (Application.pendingLevel >= 0) {
 				GameObject.all.RemoveAll(g => !g.survivesLoad);
 				Application.loadedLevel = Application.pendingLevel;
@@ -409,6 +407,7 @@ namespace UnityEngine {
 
 		/// <summary>A new start of the program: no objects, no stored preferences.</summary>
 		public static void Reset() {
+			ClearInput();
 			GameObject.all.Clear();
 			PlayerPrefs.ints.Clear();
 			log.Clear();
@@ -418,6 +417,12 @@ namespace UnityEngine {
 			Application.pendingLevel = -1;
 			Application.loadedLevel = 0;
 			Time.timeScale = 1;
+		}
+
+		static void ClearInput() {
+			Input.mouseDown = false;
+			Input.touches = new Touch[0];
+			Input.key = null;
 		}
 
 		internal static bool Send(Component component, string message) {

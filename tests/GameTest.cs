@@ -34,6 +34,10 @@ public abstract class GameTest {
 		return g;
 	}
 
+	/// <summary>AddComponent for a script type that a test names in its data.</summary>
+	protected static MonoBehaviour Add(GameObject g, System.Type script) =>
+		(MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(g, null);
+
 	protected static Vector2 ScreenPoint(float x, float y) => Camera.main.WorldToScreenPoint(new Vector3(x, y, 0));
 
 	protected static Vector2 ScreenPoint(GameObject g) => Camera.main.WorldToScreenPoint(g.transform.position);

@@ -34,6 +34,13 @@ public abstract class GameTest {
 		return g;
 	}
 
+	/// <summary>A sprite of blank opaque pixels.</summary>
+	protected static Sprite Blank(int width, int height) {
+		Texture2D texture = new Texture2D(width, height);
+		texture.SetPixels(Enumerable.Repeat(Color.white, width * height).ToArray());
+		return Sprite.Create(texture, new Rect(0, 0, width, height), new Vector2(0.5f, 0.5f), 100);
+	}
+
 	/// <summary>AddComponent for a script type that a test names in its data.</summary>
 	protected static MonoBehaviour Add(GameObject g, System.Type script) =>
 		(MonoBehaviour)typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(g, null);

@@ -59,7 +59,7 @@ namespace UnityEngine {
 		/// <summary>Calls the method of that name, private ones too, on each component.</summary>
 		public void SendMessage(string methodName) {
 			bool received = false;
-			foreach (Component c in components.ToList())
+			foreach (Component c in components)
 				received |= Engine.Send(c, methodName);
 			if (!received)
 				Debug.Log("Error: SendMessage " + methodName + " has no receiver!");
@@ -118,7 +118,6 @@ namespace UnityEngine {
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector3(Vector2 v) => new Vector3(v.x, v.y, 0);
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-		public override string ToString() => "(" + x + ", " + y + ")";
 	}
 
 	public struct Vector3 {

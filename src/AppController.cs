@@ -29,4 +29,9 @@ public class AppController {
 	public static float getRWidth(float width) {
 		return width * 1280f / Screen.width;
 	}
+
+	// This screen's pixels back in design-screen pixels, vertically.
+	public static float getRHeight(float height) {
+		return height * 800f / Screen.height;
+	}
 }

@@ -11,6 +11,7 @@ public class Eating : MonoBehaviour {
 	private Texture2D originalSpriteTexture;
 	private Texture2D originalTextureDummy;
 	private Texture2D maskedSprite;
+	private Sprite dummySprite;
 	private Color colorPixel;
 	private bool detected;
 	void Awake(){
@@ -35,7 +36,7 @@ public class Eating : MonoBehaviour {
         originalTextureDummy.Apply();
 
         // Keeps the original rect, a centred pivot and 100 pixels per unit.
-        GetComponent<SpriteRenderer>().sprite = Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(0.5f,0.5f), 100);
+        GetComponent<SpriteRenderer>().sprite = dummySprite = Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(0.5f,0.5f), 100);
 
          maskedSprite =  GetComponent<SpriteRenderer>().sprite.texture;
         Debug.Log("Width : " + maskedSprite.width + " - Height : " + maskedSprite.height);
@@ -111,7 +112,7 @@ public class Eating : MonoBehaviour {
 							// Centres the bite on the touch: a 64-wide bite at texel x 200 covers
 							// columns 168 to 231.
 							Vector2 maskedTexCoord = new Vector2(AppController.getRWidth(touchPosRelativeToSprite.x) - dummyTexture.width/2 + x, 
-			AppController.getRWidth(touchPosRelativeToSprite.y) - dummyTexture.height/2 + y);
+			AppController.getRHeight(touchPosRelativeToSprite.y) - dummyTexture.height/2 + y);
 							
 							// Coordinates outside the sprite, and row or column 0, are skipped.
 							if (dummyTexture.GetPixel(x, y).a == 0 && (maskedTexCoord.x <maskedSprite.width && maskedTexCoord.x> 0)  && (maskedTexCoord.y <maskedSprite.height && maskedTexCoord.y> 0)) {

@@ -183,9 +183,10 @@ namespace UnityEngine {
 		public Vector3 WorldToScreenPoint(Vector3 p) => new Vector3(p.x * 100 + Screen.width / 2f, p.y * 100 + Screen.height / 2f, 0);
 	}
 
+	/// <summary>The phone's screen in pixels; the host may set another phone's size.</summary>
 	public static class Screen {
-		public static int width => 1280;
-		public static int height => 800;
+		public static int width { get; set; } = 1280;
+		public static int height { get; set; } = 800;
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -416,6 +417,8 @@ namespace UnityEngine {
 			Application.pendingLevel = -1;
 			Application.loadedLevel = 0;
 			Time.timeScale = 1;
+			Screen.width = 1280;
+			Screen.height = 800;
 		}
 
 		static void ClearInput() {

@@ -68,6 +68,16 @@ public class EatingTests : GameTest {
 	}
 
 	[Fact]
+	public void OnAScreenScaledMoreInHeightABiteOnTheCakesCentreBitesItsCentre() {
+		Screen.height = 1000;
+		AppController.isEating = true;
+		Engine.Click(ScreenPoint(cake));
+		Assert.All(Eaten(), p => Assert.InRange(p.x, 92, 107));
+		Assert.All(Eaten(), p => Assert.InRange(p.y, 42, 57));
+		Assert.Equal(256, Eaten().Count);
+	}
+
+	[Fact]
 	public void ABiteAtTheEdgeStaysInsideTheCake() {
 		AppController.isEating = true;
 		Engine.Click(Over(1, 1));

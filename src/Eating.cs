@@ -41,6 +41,12 @@ public class Eating : MonoBehaviour {
          maskedSprite =  GetComponent<SpriteRenderer>().sprite.texture;
         Debug.Log("Width : " + maskedSprite.width + " - Height : " + maskedSprite.height);
 	}
+
+	// The engine does not free the copy and its sprite with this object.
+	void OnDestroy(){
+		Destroy(dummySprite);
+		Destroy(originalTextureDummy);
+	}
 	
 	// Update is called once per frame
 	void Update () {

@@ -21,7 +21,7 @@ public class InAppDialogue : MonoBehaviour {
         GUI.BeginGroup(rect, string.Empty, this.newSkin.GetStyle("label"));
 
         // Changes the shared skin's style on every OnGUI call.
-        newSkin.customStyles[2].fontSize = Mathf.CeilToInt(AppController.getMWidth(40)); ;
+        newSkin.customStyles[2].fontSize = Mathf.CeilToInt(AppController.getMWidth(40));
         newSkin.customStyles[2].normal.textColor = Color.white;
         GUI.Label(new Rect(AppController.getMWidth(200), AppController.getMHeight(180), 0, 0), inAppText, newSkin.customStyles[2]);
         if (GUI.Button(new Rect(AppController.getMWidth(200), AppController.getMHeight(280), AppController.getMWidth(newSkin.customStyles[1].normal.background.width), AppController.getMHeight(newSkin.customStyles[1].normal.background.height)), string.Empty, newSkin.customStyles[1]))

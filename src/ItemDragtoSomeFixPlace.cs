@@ -39,7 +39,7 @@ public class ItemDragtoSomeFixPlace : MonoBehaviour {
 			
 			if(Input.GetTouch(0).phase == TouchPhase.Began && !detected)
 			{
-				if(((BoxCollider2D)this.collider2D) == Physics2D.OverlapPoint(touchPosition) && !detected)
+				if(this.collider2D == Physics2D.OverlapPoint(touchPosition) && !detected)
 				{
 					Debug.Log("Inside");
 

@@ -16,7 +16,7 @@ public class egganim : MonoBehaviour {
         {
             Vector3 tempTouchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             Vector2 touchPosition = new Vector2(tempTouchPosition.x, tempTouchPosition.y);
-            if (((BoxCollider2D)egg.collider2D) == Physics2D.OverlapPoint(touchPosition))
+            if (egg.collider2D == Physics2D.OverlapPoint(touchPosition))
             {
 				anim.SetTrigger("eggtrigger");
             }

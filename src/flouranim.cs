@@ -14,7 +14,7 @@ public class flouranim : MonoBehaviour {
         {
             Vector3 tempTouchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             Vector2 touchPosition = new Vector2(tempTouchPosition.x, tempTouchPosition.y);
-            if (((BoxCollider2D)floor.collider2D) == Physics2D.OverlapPoint(touchPosition))
+            if (floor.collider2D == Physics2D.OverlapPoint(touchPosition))
             {
 				anim.SetTrigger("flourtrigger");
             }

@@ -65,7 +65,7 @@ public class genericscriptfordecoration : MonoBehaviour
             Vector2 touchPosition = new Vector2(tempTouchPosition.x, tempTouchPosition.y);
             // Only colliders in layer are tested, so colliders on other layers at the point do not
             // block this item.
-            if (((BoxCollider2D)this.collider2D) == Physics2D.OverlapPoint(touchPosition, layer))
+            if (this.collider2D == Physics2D.OverlapPoint(touchPosition, layer))
             {
                 if (!CheckUnlockState()||AppController.isPurchased==1)
                 {

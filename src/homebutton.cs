@@ -24,7 +24,7 @@ public class homebutton : MonoBehaviour {
         {
             Vector3 tempTouchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             Vector2 touchPosition = new Vector2(tempTouchPosition.x, tempTouchPosition.y);
-            if (((BoxCollider2D)this.collider2D) == Physics2D.OverlapPoint(touchPosition))
+            if (this.collider2D == Physics2D.OverlapPoint(touchPosition))
             {
 				
 				// timeScale is global and persists across scene loads, so it is reset to normal

@@ -22,7 +22,7 @@ public class nextbutton10 : MonoBehaviour {
         {
             Vector3 tempTouchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             Vector2 touchPosition = new Vector2(tempTouchPosition.x, tempTouchPosition.y);
-            if (((BoxCollider2D)this.collider2D) == Physics2D.OverlapPoint(touchPosition))
+            if (this.collider2D == Physics2D.OverlapPoint(touchPosition))
             {
 				// Keeps the chosen plate and fork alive into scene 12.
 				DontDestroyOnLoad(obj1);

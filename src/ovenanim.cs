@@ -19,12 +19,12 @@ public class ovenanim : MonoBehaviour {
             Vector3 tempTouchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             Vector2 touchPosition = new Vector2(tempTouchPosition.x, tempTouchPosition.y);
             // OverlapPoint returns one collider, so a tap fires at most one of the two triggers.
-            if (((BoxCollider2D)startbutton.collider2D) == Physics2D.OverlapPoint(touchPosition))
+            if (startbutton.collider2D == Physics2D.OverlapPoint(touchPosition))
             {
 				anim.SetTrigger("oventrigger");
             }
 			
-			if (((BoxCollider2D)stopbutton.collider2D) == Physics2D.OverlapPoint(touchPosition))
+			if (stopbutton.collider2D == Physics2D.OverlapPoint(touchPosition))
             {
 				anim.SetTrigger("oventrigger2");
             }

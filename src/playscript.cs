@@ -15,7 +15,7 @@ public class playscript : MonoBehaviour {
             Vector2 touchPosition = new Vector2(tempTouchPosition.x, tempTouchPosition.y);
             // Counts only when OverlapPoint returns this collider; another collider at the same
             // point takes the tap.
-            if (((BoxCollider2D)this.collider2D) == Physics2D.OverlapPoint(touchPosition))
+            if (this.collider2D == Physics2D.OverlapPoint(touchPosition))
             {
 				if (AppController.isVolume)
                 {

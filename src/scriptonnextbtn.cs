@@ -23,7 +23,7 @@ public class scriptonnextbtn : MonoBehaviour {
         {
             Vector3 tempTouchPosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
             Vector2 touchPosition = new Vector2(tempTouchPosition.x, tempTouchPosition.y);
-            if (((BoxCollider2D)this.collider2D) == Physics2D.OverlapPoint(touchPosition))
+            if (this.collider2D == Physics2D.OverlapPoint(touchPosition))
             {
 			
 				// Keeps the chosen toppings alive into scene 13; homebutton later destroys them by

@@ -10,7 +10,7 @@ public class Eating : MonoBehaviour {
 	private Sprite originalSprite;
 	private Texture2D originalSpriteTexture;
 	private Texture2D originalTextureDummy;
-	private Texture2D maskedSprite;
+	private Texture2D maskedTexture;
 	private Sprite dummySprite;
 	private Color colorPixel;
 	private bool detected;
@@ -38,8 +38,8 @@ public class Eating : MonoBehaviour {
         // Keeps the original rect, a centred pivot and 100 pixels per unit.
         GetComponent<SpriteRenderer>().sprite = dummySprite = Sprite.Create(originalTextureDummy, originalSprite.rect, new Vector2(0.5f,0.5f), 100);
 
-         maskedSprite =  GetComponent<SpriteRenderer>().sprite.texture;
-        Debug.Log("Width : " + maskedSprite.width + " - Height : " + maskedSprite.height);
+         maskedTexture =  GetComponent<SpriteRenderer>().sprite.texture;
+        Debug.Log("Width : " + maskedTexture.width + " - Height : " + maskedTexture.height);
 	}
 
 	// The engine does not free the copy and its sprite with this object.
@@ -110,8 +110,7 @@ public class Eating : MonoBehaviour {
 	void EatIt(Vector2 touchPos) {
 		Debug.Log("EatIt");
 		Vector2 spritePosOnScreen = Camera.main.WorldToScreenPoint(transform.position);
-		Vector2 spritePosOnScreen2D = new Vector2(spritePosOnScreen.x, spritePosOnScreen.y);
-		Vector2 imageBottomLeft = new Vector2(spritePosOnScreen2D.x-AppController.getMWidth(maskedSprite.width)/2, spritePosOnScreen2D.y-AppController.getMHeight(maskedSprite.height)/2);
+		Vector2 imageBottomLeft = new Vector2(spritePosOnScreen.x-AppController.getMWidth(maskedTexture.width)/2, spritePosOnScreen.y-AppController.getMHeight(maskedTexture.height)/2);
 		Vector2 touchPosRelativeToSprite = new Vector2(touchPos.x-imageBottomLeft.x, touchPos.y-imageBottomLeft.y);
 		 for (int x = 0; x < dummyTexture.width; x++) {
 					for (int y = 0; y < dummyTexture.height; y++) {
@@ -121,15 +120,15 @@ public class Eating : MonoBehaviour {
 			AppController.getRHeight(touchPosRelativeToSprite.y) - dummyTexture.height/2 + y);
 							
 							// Coordinates outside the sprite, and row or column 0, are skipped.
-							if (dummyTexture.GetPixel(x, y).a == 0 && (maskedTexCoord.x <maskedSprite.width && maskedTexCoord.x> 0)  && (maskedTexCoord.y <maskedSprite.height && maskedTexCoord.y> 0)) {
-									colorPixel  = maskedSprite.GetPixel(Mathf.FloorToInt(maskedTexCoord.x),Mathf.FloorToInt(maskedTexCoord.y));
+							if (dummyTexture.GetPixel(x, y).a == 0 && (maskedTexCoord.x <maskedTexture.width && maskedTexCoord.x> 0)  && (maskedTexCoord.y <maskedTexture.height && maskedTexCoord.y> 0)) {
+									colorPixel  = maskedTexture.GetPixel(Mathf.FloorToInt(maskedTexCoord.x),Mathf.FloorToInt(maskedTexCoord.y));
 									colorPixel.a = 0;
-									maskedSprite.SetPixel(Mathf.FloorToInt(maskedTexCoord.x),Mathf.FloorToInt(maskedTexCoord.y),colorPixel);
+									maskedTexture.SetPixel(Mathf.FloorToInt(maskedTexCoord.x),Mathf.FloorToInt(maskedTexCoord.y),colorPixel);
 							} 
 					}
 			}
 
 			// One Apply after the loop uploads every changed pixel at once.
-			maskedSprite.Apply();
+			maskedTexture.Apply();
 	}
 }

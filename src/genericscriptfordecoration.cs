@@ -21,7 +21,7 @@ public class genericscriptfordecoration : MonoBehaviour
     private Texture2D originalSpriteTexture;
     private Texture2D originalTextureDummy;
 
-    private Texture2D maskedSprite;
+    private Texture2D maskedTexture;
     int[] unlockedArray;
 
 

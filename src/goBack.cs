@@ -4,7 +4,7 @@ public class goBack : MonoBehaviour {
 
     public int number;
 
-    private GameObject obj1, obj2, obj3, obj4, obj5, obj6, obj7, obj8, obj9;
+    private GameObject icingAtStart, syrupAtStart, cookieAtStart, addonAtStart, drinkAtStart, fruitAtStart, plateAtStart, forkAtStart, pancake;
 
     // Use this for initialization
     void Start () {
@@ -20,25 +20,25 @@ public class goBack : MonoBehaviour {
             // destroyed or they would carry into the earlier scene.
             if (number == 10)
             {
-                obj1 = GameObject.Find("icingAtStart");
-                obj2 = GameObject.Find("syrupAtStart");
-                obj3 = GameObject.Find("cookieAtStart");
-                obj4 = GameObject.Find("addonatstart");
-                obj5 = GameObject.Find("drinkatstart");
-                obj6 = GameObject.Find("fruitatstart");
-                obj7 = GameObject.Find("plateAtStart");
-                obj8 = GameObject.Find("forkAtStart");
-                obj9 = GameObject.Find("pancake");
+                icingAtStart = GameObject.Find("icingAtStart");
+                syrupAtStart = GameObject.Find("syrupAtStart");
+                cookieAtStart = GameObject.Find("cookieAtStart");
+                addonAtStart = GameObject.Find("addonatstart");
+                drinkAtStart = GameObject.Find("drinkatstart");
+                fruitAtStart = GameObject.Find("fruitatstart");
+                plateAtStart = GameObject.Find("plateAtStart");
+                forkAtStart = GameObject.Find("forkAtStart");
+                pancake = GameObject.Find("pancake");
 
-                Destroy(obj1);
-                Destroy(obj2);
-                Destroy(obj3);
-                Destroy(obj4);
-                Destroy(obj5);
-                Destroy(obj6);
-                Destroy(obj7);
-                Destroy(obj8);
-                Destroy(obj9);
+                Destroy(icingAtStart);
+                Destroy(syrupAtStart);
+                Destroy(cookieAtStart);
+                Destroy(addonAtStart);
+                Destroy(drinkAtStart);
+                Destroy(fruitAtStart);
+                Destroy(plateAtStart);
+                Destroy(forkAtStart);
+                Destroy(pancake);
 
                 // Clears the selection dialogue flag before leaving so the earlier scene does not
                 // reopen with it set.

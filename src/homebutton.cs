@@ -2,15 +2,15 @@ using UnityEngine;
 
 public class homebutton : MonoBehaviour {
 
-	GameObject obj1;
-	GameObject obj2;
-	GameObject obj3;
-	GameObject obj4;
-	GameObject obj5;
-	GameObject obj6;
-	GameObject obj7;
-	GameObject obj8;
-	GameObject obj9;
+	GameObject icingAtStart;
+	GameObject syrupAtStart;
+	GameObject cookieAtStart;
+	GameObject addonAtStart;
+	GameObject drinkAtStart;
+	GameObject fruitAtStart;
+	GameObject plateAtStart;
+	GameObject forkAtStart;
+	GameObject pancake;
 	
 	// Use this for initialization
 	void Start () {
@@ -36,25 +36,25 @@ public class homebutton : MonoBehaviour {
                 }
 				// Objects kept by DontDestroyOnLoad are found by name and destroyed so they do not
 				// carry into the next game; Find returns only active objects.
-				obj1=GameObject.Find("icingAtStart");
-				obj2=GameObject.Find("syrupAtStart");
-				obj3=GameObject.Find("cookieAtStart");
-				obj4=GameObject.Find("addonatstart");
-				obj5=GameObject.Find("drinkatstart");
-				obj6=GameObject.Find("fruitatstart");
-				obj7=GameObject.Find("plateAtStart");
-				obj8=GameObject.Find("forkAtStart");
-				obj9=GameObject.Find("pancake");
+				icingAtStart=GameObject.Find("icingAtStart");
+				syrupAtStart=GameObject.Find("syrupAtStart");
+				cookieAtStart=GameObject.Find("cookieAtStart");
+				addonAtStart=GameObject.Find("addonatstart");
+				drinkAtStart=GameObject.Find("drinkatstart");
+				fruitAtStart=GameObject.Find("fruitatstart");
+				plateAtStart=GameObject.Find("plateAtStart");
+				forkAtStart=GameObject.Find("forkAtStart");
+				pancake=GameObject.Find("pancake");
 				
-				Destroy(obj1);
-				Destroy(obj2);
-				Destroy(obj3);
-				Destroy(obj4);
-				Destroy(obj5);
-				Destroy(obj6);
-				Destroy(obj7);
-				Destroy(obj8);
-				Destroy(obj9);
+				Destroy(icingAtStart);
+				Destroy(syrupAtStart);
+				Destroy(cookieAtStart);
+				Destroy(addonAtStart);
+				Destroy(drinkAtStart);
+				Destroy(fruitAtStart);
+				Destroy(plateAtStart);
+				Destroy(forkAtStart);
+				Destroy(pancake);
 				
 				// Every selection and dialogue flag is reset, so the next game starts with hidden
 				// next buttons and no open menu.
